@@ -1,0 +1,13 @@
+namespace GoogleMobileAds.Api
+{
+    /// <summary>
+    /// Represents native ad types.
+    /// </summary>
+    public enum NativeAdType
+    {
+        /// <summary>
+        /// Custom template ad.
+        /// </summary>
+        CustomTemplate
+    }
+}
