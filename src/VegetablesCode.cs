@@ -17,7 +17,7 @@ public class VegetablesCode : MonoBehaviour {
 
     private void Start()
     {
-        ActiveImage = Random.Range(0, PhotoNames.Length-1);
+        ActiveImage = Random.Range(0, PhotoNames.Length);
         PhotoName = PhotoNames[ActiveImage].name;
         GetComponent<Image>().overrideSprite = Resources.Load<Sprite>("Sprites/" + PhotoName);                              //seçilen text in image index tututyor
         GameObject.Find("AnimalName").GetComponent<Text>().text = PhotoName;                                                    //masada özelliğinde yazdıyor

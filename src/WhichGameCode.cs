@@ -20,19 +20,19 @@ public class WhichGameCode : MonoBehaviour {
 
     // Use this for initialization
     void Start () {
-        // Picks four distinct indices for the four pictures. The draws cover only Length-1 values,
-        // so PhotoNames needs at least 5 entries; with fewer the retry loop never ends.
+        // Picks four distinct indices for the four pictures, so PhotoNames needs at least 4 entries;
+        // with fewer the retry loop never ends.
         List<int> deger = new List<int>();
         
-        deger.Add(Random.Range(0, PhotoNames.Length - 1));
+        deger.Add(Random.Range(0, PhotoNames.Length));
 
         for (int i = 1; i < 4; i++)
         {
-            int randomSayi = Random.Range(0, PhotoNames.Length - 1);
+            int randomSayi = Random.Range(0, PhotoNames.Length);
 
             while (deger.Contains(randomSayi))
             {
-                randomSayi = Random.Range(0, PhotoNames.Length - 1);
+                randomSayi = Random.Range(0, PhotoNames.Length);
             }
 
             deger.Add(randomSayi);
@@ -80,7 +80,7 @@ public class WhichGameCode : MonoBehaviour {
     }
 
     /// <summary>
-    /// Same draw as Start; the rule of at least 5 PhotoNames entries applies here too.
+    /// Same draw as Start; the rule of at least 4 PhotoNames entries applies here too.
     /// </summary>
     public void nexttt()
     {
@@ -101,15 +101,15 @@ public class WhichGameCode : MonoBehaviour {
         //2
         List<int> deger = new List<int>();
 
-        deger.Add(Random.Range(0, PhotoNames.Length - 1));
+        deger.Add(Random.Range(0, PhotoNames.Length));
 
         for (int i = 1; i < 4; i++)
         {
-            int randomSayi = Random.Range(0, PhotoNames.Length - 1);
+            int randomSayi = Random.Range(0, PhotoNames.Length);
 
             while (deger.Contains(randomSayi))
             {
-                randomSayi = Random.Range(0, PhotoNames.Length - 1);
+                randomSayi = Random.Range(0, PhotoNames.Length);
             }
 
             deger.Add(randomSayi);

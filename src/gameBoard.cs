@@ -31,8 +31,8 @@ public class gameBoard : MonoBehaviour
     public GameObject puzzleResim;
 	void Awake() {
 		// GetInt gives 0 when unset, which is the first photo. The stored index must stay below
-		// PhotoNames.Length.
-		aktifFotograf = PlayerPrefs.GetInt("aktifFotograf");
+		// PhotoNames.Length. changeButton steps on from ActiveImage, so it starts at the saved photo.
+		ActiveImage = aktifFotograf = PlayerPrefs.GetInt("aktifFotograf");
 		// The Text object's name is used as the file name under Resources/Sprites.
 		PhotoName = PhotoNames [aktifFotograf].name;
 		puzzleResim.GetComponent<RawImage> ().texture = Resources.Load <Texture> ("Sprites/" + PhotoName);
