@@ -70,7 +70,7 @@ public static class Host
 
     // A click on a button: its handler on the active script that has it, picked by object name
     // where several have it. A button is found by its handler's name, and a disabled one does nothing.
-    static void Click(string handler, string objectName)
+    public static void Click(string handler, string objectName)
     {
         MonoBehaviour script = Object.FindObjectsOfType<MonoBehaviour>().FirstOrDefault(s =>
             (objectName == null || s.name == objectName) && Handler(s, handler) != null);
