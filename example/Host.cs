@@ -59,13 +59,10 @@ public static class Host
         Engine.Scenes[5] = () => Cards("Fish", "Octopus", "Dolphin", "Whale");
     }
 
-    // The newest grid of the puzzle scene; the prefab has no parent and is not a piece.
+    // The puzzle scene's pieces; the prefab has no parent and is not a piece.
     public static puzzleSection[] Pieces()
     {
-        gameBoard board = Object.FindObjectsOfType<gameBoard>().FirstOrDefault();
-        if (board == null) return new puzzleSection[0];
-        puzzleSection[] pieces = Object.FindObjectsOfType<puzzleSection>().Where(p => p.transform.parent != null).ToArray();
-        return pieces.Skip(pieces.Length - board.m_size * board.m_size).ToArray();
+        return Object.FindObjectsOfType<puzzleSection>().Where(p => p.transform.parent != null).ToArray();
     }
 
     // A click on a button: its handler on the active script that has it, picked by object name

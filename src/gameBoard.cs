@@ -57,6 +57,11 @@ public class gameBoard : MonoBehaviour
 	private puzzleSection m_puzzleSelection;
 	public int m_randomPasses=60;
 	private void Start () {		
+		// A new grid after a win or a photo change replaces the old one and its selection.
+		if (m_puzzle != null) {
+			foreach (puzzleSection piece in m_puzzle) Destroy (piece.gameObject);
+			m_puzzleSelection = null;
+		}
 		m_puzzle = new puzzleSection[m_size,m_size];
 		for (int x = 0; x < m_size; ++x)
 		{

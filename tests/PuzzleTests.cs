@@ -118,8 +118,11 @@ public class PuzzleTests : SceneTest
     public void ChangeButtonMovesToTheNextPhotoAndRemembersIt()
     {
         Load(4);
+        Host.Pieces()[0].PieceButtonClick();
         Click("changeButton");
         Assert.Equal("Elephant", Photo);
+        Assert.Equal(4, Host.Pieces().Length);
+        Assert.Null(Board.GetSelection());
         Click("changeButton");
         Assert.Equal("Giraffe", Photo);
         Assert.Equal(2, PlayerPrefs.GetInt("aktifFotograf"));

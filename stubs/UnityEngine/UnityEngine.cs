@@ -18,6 +18,12 @@ namespace UnityEngine
             return ((GameObject)original).Clone();
         }
 
+        // Unity removes the object at the end of the frame; the stand-in removes it at once.
+        public static void Destroy(Object obj)
+        {
+            Engine.objects.Remove((GameObject)obj);
+        }
+
         // Components of type T on the loaded scene's active objects, in the order they were made.
         public static T[] FindObjectsOfType<T>() where T : Object
         {
